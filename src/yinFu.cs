@@ -62,7 +62,7 @@ public class YinFu : MonoBehaviour
 		cTime = cTime + Time.deltaTime * 1000.0f;
 
 		// Integer division sets the gap: b = 3 gives 666 ms, b = 8 gives 250 ms.
-		if (bTime > (2000 / b[x]))
+		if (x < N && bTime > (2000 / b[x]))
 		{
 			bTime = 0;
 			switch(a[x])
