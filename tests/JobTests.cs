@@ -49,6 +49,14 @@ public class JobTests
 		Assert.Equal(string.Concat(Enumerable.Repeat("FGEAFGC", 4)) + "F", backing);
 		Assert.Matches("play music[1-8]", beforeEnd);
 		Assert.EndsWith("scene 4\nscene 1\n", output);
+		// Short gaps use the 100 notes up before the fourth wrap; the round still ends.
+		Run("wait 2\nclick ButtonPlay\nwait 0.1", 1);
+		Array.Fill(GameObject.Find("YinFu").GetComponent<YinFu>().b, 8);
+		var rest = new StringWriter();
+		Console.SetOut(rest);
+		for (int i = 0; i < 54 * 60; i++) Engine.Frame(1 / 60f);
+		Assert.Equal(99, Regex.Matches(rest.ToString(), "play music[1-8]").Count);
+		Assert.EndsWith("scene 4\n", rest.ToString());
 	}
 
 	[Fact]
