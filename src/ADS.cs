@@ -35,9 +35,7 @@ public class ADS : MonoBehaviour
 		{
 			Advertisement.Initialize(gameId, enableTestMode);
 		}
-		bool init() => Advertisement.isInitialized;
-		bool ads() => Advertisement.IsReady();
-		while (!init() || !ads())
+		while (!Advertisement.isInitialized || !Advertisement.IsReady())
 		{
 			GameObject.Find("Canvas/ButtonADS/TextADS").GetComponent<Text>().text = "广告正在加载...";
 			a = 0;
